@@ -1,0 +1,11 @@
+namespace SystemScripterDebugger
+{
+    using System.Diagnostics.CodeAnalysis;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Delegate shape must match Close on the event source interface.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void ISystemScripterDebuggerEvents_CloseEventHandler();
+}
