@@ -184,6 +184,12 @@ namespace SystemScripterDebugger
         public virtual extern int isSupported();
         [MethodImpl(MethodImplOptions.InternalCall | MethodImplOptions.PreserveSig), DispId(0x20)]
         public virtual extern int ExecuteInDir([MarshalAs(UnmanagedType.Struct)] object CommandLine, [MarshalAs(UnmanagedType.Struct)] object CurrentDir);
+        // Events
+        public virtual extern event ISystemScripterDebuggerEvents_BreakpointEventHandler Breakpoint;
+        public virtual extern event ISystemScripterDebuggerEvents_ErrorEventHandler Error;
+        public virtual extern event ISystemScripterDebuggerEvents_CloseEventHandler Close;
+        public virtual extern event ISystemScripterDebuggerEvents_OutputEventHandler Output;
+        public virtual extern event ISystemScripterDebuggerEvents_ExecuteAsyncCompleteEventHandler ExecuteAsyncComplete;
     }
 
     /// <summary>

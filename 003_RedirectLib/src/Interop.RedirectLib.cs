@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
 
 namespace RedirectLib {
     [ComVisible(false)]
@@ -69,6 +71,137 @@ namespace RedirectLib {
         [DispId(7)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool Write([MarshalAs(UnmanagedType.BStr), In] string sCommandString);
+
+        public virtual extern event _IApplicationEvents_DataReceivedEventHandler DataReceived;
+        public virtual extern event _IApplicationEvents_ProcessEndedEventHandler ProcessEnded;
+    }
+
+    /// <summary>
+    /// Coclass interface of ApplicationClass, so new Application() creates the component.
+    /// </summary>
+    [Guid("D17100CD-2371-4F40-94E6-247D454CA21E")]
+    [CoClass(typeof(ApplicationClass))]
+    [ComImport]
+    public interface Application : IApplication, _IApplicationEvents_Event {
+    }
+
+    /// <summary>
+    /// Managed events for _IApplicationEvents. ComEventInterface names the provider that the
+    /// runtime creates for the COM object when a handler is first added.
+    /// </summary>
+    [ComEventInterface(typeof(_IApplicationEvents), typeof(_IApplicationEvents_EventProvider))]
+    [ComVisible(false)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IApplicationEvents_Event {
+        event _IApplicationEvents_DataReceivedEventHandler DataReceived;
+        event _IApplicationEvents_ProcessEndedEventHandler ProcessEnded;
+    }
+
+    /// <summary>
+    /// Advises one sink helper per subscription on the container's connection point for
+    /// _IApplicationEvents. The connection point and the helper list are obtained on the first add
+    /// and released together when the last handler is removed, so a later add finds a new one.
+    /// </summary>
+    internal sealed class _IApplicationEvents_EventProvider : _IApplicationEvents_Event, IDisposable {
+        private IConnectionPointContainer m_ConnectionPointContainer;
+        private ArrayList m_aEventSinkHelpers;
+        private IConnectionPoint m_ConnectionPoint;
+
+        public _IApplicationEvents_EventProvider(object container) {
+            this.m_ConnectionPointContainer = (IConnectionPointContainer)container;
+        }
+
+        private void Init() {
+            IConnectionPoint pCP = null;
+            Guid GUID = new Guid(0xd17100cf, 0x2371, 0x4f40, 0x94, 0xe6, 0x24, 0x7d, 0x45, 0x4c, 0xa2, 0x1e);
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref GUID, out pCP);
+            this.m_ConnectionPoint = pCP;
+            this.m_aEventSinkHelpers = new ArrayList();
+        }
+
+        /// <summary>
+        /// The helper already holds its delegate and is listed only after Advise succeeds.
+        /// </summary>
+        private void Add(_IApplicationEvents_SinkHelper helper) {
+            lock (this) {
+                if (this.m_ConnectionPoint == null) {
+                    this.Init();
+                }
+                int cookie = 0;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                this.m_aEventSinkHelpers.Add(helper);
+            }
+        }
+
+        /// <summary>
+        /// Unadvises only the first helper that matches; a handler never added matches none.
+        /// </summary>
+        private void Remove(Predicate<_IApplicationEvents_SinkHelper> matches) {
+            lock (this) {
+                if (this.m_aEventSinkHelpers == null) {
+                    return;
+                }
+                int count = this.m_aEventSinkHelpers.Count;
+                for (int i = 0; i < count; i++) {
+                    _IApplicationEvents_SinkHelper helper = (_IApplicationEvents_SinkHelper)this.m_aEventSinkHelpers[i];
+                    if (matches(helper)) {
+                        this.m_aEventSinkHelpers.RemoveAt(i);
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        if (count == 1) {
+                            Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                            this.m_ConnectionPoint = null;
+                            this.m_aEventSinkHelpers = null;
+                        }
+                        break;
+                    }
+                }
+            }
+        }
+
+        public event _IApplicationEvents_DataReceivedEventHandler DataReceived {
+            add {
+                _IApplicationEvents_SinkHelper helper = new _IApplicationEvents_SinkHelper();
+                helper.m_DataReceivedDelegate = value;
+                this.Add(helper);
+            }
+            remove {
+                this.Remove(helper => (helper.m_DataReceivedDelegate != null) && helper.m_DataReceivedDelegate.Equals(value));
+            }
+        }
+
+        public event _IApplicationEvents_ProcessEndedEventHandler ProcessEnded {
+            add {
+                _IApplicationEvents_SinkHelper helper = new _IApplicationEvents_SinkHelper();
+                helper.m_ProcessEndedDelegate = value;
+                this.Add(helper);
+            }
+            remove {
+                this.Remove(helper => (helper.m_ProcessEndedDelegate != null) && helper.m_ProcessEndedDelegate.Equals(value));
+            }
+        }
+
+        private void ReleaseConnections() {
+            lock (this) {
+                if (this.m_ConnectionPoint != null) {
+                    foreach (_IApplicationEvents_SinkHelper helper in this.m_aEventSinkHelpers) {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
+        }
+
+        public void Dispose() {
+            this.ReleaseConnections();
+            GC.SuppressFinalize(this);
+        }
+
+        ~_IApplicationEvents_EventProvider() {
+            this.ReleaseConnections();
+        }
     }
 
     /// <summary>
