@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using ComStandIns;
 using RedirectLib;
@@ -17,13 +18,40 @@ namespace Tests
             events.DataReceived += data => raised.Add("DataReceived " + data);
             events.ProcessEnded += () => raised.Add("ProcessEnded");
 
-            foreach (_IApplicationEvents sink in component.Sinks<_IApplicationEvents>())
+            component.Fire<_IApplicationEvents>(sink =>
             {
                 sink.DataReceived("line");
                 sink.ProcessEnded();
-            }
+            });
 
             Assert.Equal(new[] { "DataReceived line", "ProcessEnded" }, raised);
+        }
+    }
+
+    public class ApplicationTests
+    {
+        [Fact]
+        public void ACommandWrittenRunsAndItsOutputArrivesThenProcessEndedAfterExit()
+        {
+            ComClasses.Register(typeof(ApplicationClass), () => new Redirector());
+            Application app = new Application();
+            BlockingCollection<string> received = new BlockingCollection<string>();
+            _IApplicationEvents_Event events = ComEvents.Of<_IApplicationEvents_Event>(app);
+            events.DataReceived += data => received.Add(data);
+            events.ProcessEnded += () => received.Add("(ended)");
+
+            Assert.Equal(eStartResult.laOk, app.Start());
+            Assert.True(app.Write("echo hello"));
+            Assert.Equal("hello", Next(received));
+            Assert.True(app.Write("exit"));
+            Assert.Equal("(ended)", Next(received));
+        }
+
+        private static string Next(BlockingCollection<string> received)
+        {
+            string item;
+            Assert.True(received.TryTake(out item, TimeSpan.FromSeconds(20)), "nothing arrived");
+            return item;
         }
     }
 
@@ -50,10 +78,7 @@ namespace Tests
 
         protected override void FireOnEverySink()
         {
-            foreach (_IApplicationEvents sink in this.Component.Sinks<_IApplicationEvents>())
-            {
-                sink.ProcessEnded();
-            }
+            this.Component.Fire<_IApplicationEvents>(sink => sink.ProcessEnded());
         }
     }
 }

@@ -43,6 +43,7 @@ namespace ComStandIns
 
         private readonly Guid m_Iid;
         private readonly Dictionary<int, object> m_Sinks = new Dictionary<int, object>();
+        private readonly object m_Firing = new object();
         private int m_NextCookie;
 
         public ConnectionPointContainer(Guid sourceInterface)
@@ -78,6 +79,20 @@ namespace ComStandIns
             lock (this.m_Sinks)
             {
                 return this.m_Sinks.Values.Cast<T>().ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Calls raise on every sink advised, one event at a time.
+        /// </summary>
+        public void Fire<T>(Action<T> raise)
+        {
+            lock (this.m_Firing)
+            {
+                foreach (T sink in this.Sinks<T>())
+                {
+                    raise(sink);
+                }
             }
         }
 
