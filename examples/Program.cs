@@ -19,8 +19,11 @@ namespace Examples
                 case "debugger":
                     DebuggerExample.Run(rest);
                     return 0;
+                case "navigationbar":
+                    NavigationBarExample.Run(rest);
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: Examples.exe redirect COMMAND... | debugger COMMANDLINE");
+                    Console.Error.WriteLine("usage: Examples.exe redirect COMMAND... | debugger COMMANDLINE | navigationbar [WindowsDefault|WindowsXPBlue]");
                     return 2;
             }
         }

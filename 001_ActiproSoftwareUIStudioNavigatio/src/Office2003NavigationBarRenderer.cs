@@ -169,13 +169,15 @@ namespace ActiproSoftware.UIStudio.NavigationBar {
 				// happens.
 				if (this.colorScheme.BaseColorSchemeType == value) return;
 
-				// The scheme is replaced before the reset, so every ShouldSerialize comparison
-				// inside ResetAll uses the new scheme's colours.
+				// A copy taken before the scheme is replaced keeps the old scheme, so it answers
+				// the ShouldSerialize comparisons against the defaults the properties were set
+				// under, while the resets take the new scheme's colours.
+				Office2003NavigationBarRenderer previous = (Office2003NavigationBarRenderer)this.MemberwiseClone();
 				this.colorScheme = WindowsColorScheme.GetColorScheme(value);
 				// When the flag is true every property is reset. Otherwise only properties that
-				// ShouldSerialize reports as matching their default are reset, and the comparison
-				// uses the just-assigned scheme.
-				ResetAll(this.ResetAllPropertiesOnSystemColorChange);
+				// the copy reports as matching the old scheme's default are reset, so they follow
+				// the new scheme and customized values survive.
+				ResetAll(this.ResetAllPropertiesOnSystemColorChange, previous);
 			}
 		}
 
@@ -1415,53 +1417,62 @@ namespace ActiproSoftware.UIStudio.NavigationBar {
 		/// </summary>
 		/// <param name="force"><c>true</c> to override checks to see if a property has been changed.</param>
 		protected override void ResetAll(bool force) {
+			ResetAll(force, this);
+		}
+
+		/// <summary>
+		/// Resets all properties to their default values.
+		/// </summary>
+		/// <param name="force"><c>true</c> to override checks to see if a property has been changed.</param>
+		/// <param name="previous">The renderer whose ShouldSerialize methods tell whether a property has been changed.</param>
+		private void ResetAll(bool force, Office2003NavigationBarRenderer previous) {
 
 			// Reset base class properties
 			base.ResetAll(force);
 
-			// When not forced, only properties whose ShouldSerialize reports the default are
-			// reset, so customized values survive.
-			if ((force) || (!this.ShouldSerializeNavigationBarBorder()))
+			// When not forced, only properties whose ShouldSerialize on previous reports the
+			// default are reset, so customized values survive.
+			if ((force) || (!previous.ShouldSerializeNavigationBarBorder()))
 				this.ResetNavigationBarBorder();
-			if ((force) || (!this.ShouldSerializeNavigationBarHeaderBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarHeaderBackgroundFill()))
 				this.ResetNavigationBarHeaderBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationBarHeaderFont()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarHeaderFont()))
 				this.ResetNavigationBarHeaderFont();
-			if ((force) || (!this.ShouldSerializeNavigationBarHeaderForeColor()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarHeaderForeColor()))
 				this.ResetNavigationBarHeaderForeColor();
-			if ((force) || (!this.ShouldSerializeNavigationBarHeaderPadding()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarHeaderPadding()))
 				this.ResetNavigationBarHeaderPadding();
-			if ((force) || (!this.ShouldSerializeNavigationBarPanelBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarPanelBackgroundFill()))
 				this.ResetNavigationBarPanelBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationBarSplitterBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarSplitterBackgroundFill()))
 				this.ResetNavigationBarSplitterBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationBarSplitterDecorationBackBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarSplitterDecorationBackBackgroundFill()))
 				this.ResetNavigationBarSplitterDecorationBackBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationBarSplitterDecorationForeBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarSplitterDecorationForeBackgroundFill()))
 				this.ResetNavigationBarSplitterDecorationForeBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationBarSubHeaderBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarSubHeaderBackgroundFill()))
 				this.ResetNavigationBarSubHeaderBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationBarSubHeaderFont()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarSubHeaderFont()))
 				this.ResetNavigationBarSubHeaderFont();
-			if ((force) || (!this.ShouldSerializeNavigationBarSubHeaderForeColor()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarSubHeaderForeColor()))
 				this.ResetNavigationBarSubHeaderForeColor();
-			if ((force) || (!this.ShouldSerializeNavigationBarSubHeaderPadding()))
+			if ((force) || (!previous.ShouldSerializeNavigationBarSubHeaderPadding()))
 				this.ResetNavigationBarSubHeaderPadding();
-			if ((force) || (!this.ShouldSerializeNavigationPaneDefaultBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationPaneDefaultBackgroundFill()))
 				this.ResetNavigationPaneDefaultBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationPaneDefaultButtonBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationPaneDefaultButtonBackgroundFill()))
 				this.ResetNavigationPaneDefaultButtonBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationPaneDefaultButtonDisabledForeColor()))
+			if ((force) || (!previous.ShouldSerializeNavigationPaneDefaultButtonDisabledForeColor()))
 				this.ResetNavigationPaneDefaultButtonDisabledForeColor();
-			if ((force) || (!this.ShouldSerializeNavigationPaneDefaultButtonFont()))
+			if ((force) || (!previous.ShouldSerializeNavigationPaneDefaultButtonFont()))
 				this.ResetNavigationPaneDefaultButtonFont();
-			if ((force) || (!this.ShouldSerializeNavigationPaneDefaultButtonForeColor()))
+			if ((force) || (!previous.ShouldSerializeNavigationPaneDefaultButtonForeColor()))
 				this.ResetNavigationPaneDefaultButtonForeColor();
-			if ((force) || (!this.ShouldSerializeNavigationPaneDefaultButtonHotBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationPaneDefaultButtonHotBackgroundFill()))
 				this.ResetNavigationPaneDefaultButtonHotBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationPaneDefaultButtonHotPressedBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationPaneDefaultButtonHotPressedBackgroundFill()))
 				this.ResetNavigationPaneDefaultButtonHotPressedBackgroundFill();
-			if ((force) || (!this.ShouldSerializeNavigationPaneDefaultButtonPressedBackgroundFill()))
+			if ((force) || (!previous.ShouldSerializeNavigationPaneDefaultButtonPressedBackgroundFill()))
 				this.ResetNavigationPaneDefaultButtonPressedBackgroundFill();
 		}
 
