@@ -764,7 +764,9 @@ namespace ActiproSoftware.UIStudio.NavigationBar {
 			// The default font is built anew on every reset and compared by value in
 			// ShouldSerializeNavigationBarHeaderFont, so both must use the same family, size and
 			// style.
-			this.NavigationBarHeaderFont = new Font("Tahoma", 12f, System.Drawing.FontStyle.Bold);
+			Font defaultFont = new Font("Tahoma", 12f, System.Drawing.FontStyle.Bold);
+			this.NavigationBarHeaderFont = defaultFont;
+			if (this.NavigationBarHeaderFont != defaultFont) defaultFont.Dispose();
 		}
 		/// <summary>
 		/// Determines if the property has changed from its default value and needs to be serialized.
@@ -773,7 +775,9 @@ namespace ActiproSoftware.UIStudio.NavigationBar {
 		public virtual bool ShouldSerializeNavigationBarHeaderFont() {
 			// This dereferences the current font, so it can only be called after a font has been
 			// assigned.
-			return !((this.NavigationBarHeaderFont.Equals(new Font("Tahoma", 12f, System.Drawing.FontStyle.Bold))));
+			using (Font defaultFont = new Font("Tahoma", 12f, System.Drawing.FontStyle.Bold)) {
+				return !((this.NavigationBarHeaderFont.Equals(defaultFont)));
+			}
 		}
 
 		/// <summary>
@@ -1050,14 +1054,18 @@ namespace ActiproSoftware.UIStudio.NavigationBar {
 		public virtual void ResetNavigationBarSubHeaderFont() {
 			// The sub-header default font is Verdana 8 regular, matched by
 			// ShouldSerializeNavigationBarSubHeaderFont.
-			this.NavigationBarSubHeaderFont = new Font("Verdana", 8f);
+			Font defaultFont = new Font("Verdana", 8f);
+			this.NavigationBarSubHeaderFont = defaultFont;
+			if (this.NavigationBarSubHeaderFont != defaultFont) defaultFont.Dispose();
 		}
 		/// <summary>
 		/// Determines if the property has changed from its default value and needs to be serialized.
 		/// </summary>
 		/// <returns><c>true</c> if the property has changed from its default value and needs to be serialized; otherwise <c>false</c>.</returns>
 		public virtual bool ShouldSerializeNavigationBarSubHeaderFont() {
-			return !((this.NavigationBarSubHeaderFont.Equals(new Font("Verdana", 8f))));
+			using (Font defaultFont = new Font("Verdana", 8f)) {
+				return !((this.NavigationBarSubHeaderFont.Equals(defaultFont)));
+			}
 		}
 
 		/// <summary>
@@ -1253,14 +1261,18 @@ namespace ActiproSoftware.UIStudio.NavigationBar {
 		public virtual void ResetNavigationPaneDefaultButtonFont() {
 			// The default button font is Verdana 8 bold, matched by
 			// ShouldSerializeNavigationPaneDefaultButtonFont.
-			this.NavigationPaneDefaultButtonFont = new Font("Verdana", 8f, System.Drawing.FontStyle.Bold);
+			Font defaultFont = new Font("Verdana", 8f, System.Drawing.FontStyle.Bold);
+			this.NavigationPaneDefaultButtonFont = defaultFont;
+			if (this.NavigationPaneDefaultButtonFont != defaultFont) defaultFont.Dispose();
 		}
 		/// <summary>
 		/// Determines if the property has changed from its default value and needs to be serialized.
 		/// </summary>
 		/// <returns><c>true</c> if the property has changed from its default value and needs to be serialized; otherwise <c>false</c>.</returns>
 		public virtual bool ShouldSerializeNavigationPaneDefaultButtonFont() {
-			return !((this.NavigationPaneDefaultButtonFont.Equals(new Font("Verdana", 8f, System.Drawing.FontStyle.Bold))));
+			using (Font defaultFont = new Font("Verdana", 8f, System.Drawing.FontStyle.Bold)) {
+				return !((this.NavigationPaneDefaultButtonFont.Equals(defaultFont)));
+			}
 		}
 
 		/// <summary>
