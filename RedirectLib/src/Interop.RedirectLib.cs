@@ -225,7 +225,7 @@ namespace RedirectLib {
     }
 
     [Guid("D17100CD-2371-4F40-94E6-247D454CA21E")]
-    [TypeLibType(4160)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     [ComImport]
     public interface IApplication {
         [DispId(2)]
