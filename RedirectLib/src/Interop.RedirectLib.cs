@@ -22,11 +22,11 @@ namespace RedirectLib {
         public _IApplicationEvents_ProcessEndedEventHandler m_ProcessEndedDelegate;
         public int m_dwCookie;
 
-        public void DataReceived(string a) {
+        public void DataReceived(string sData) {
             // A null delegate means no managed handler is attached, and the event is dropped
             // without error.
             if (m_DataReceivedDelegate != null) {
-                m_DataReceivedDelegate(a);
+                m_DataReceivedDelegate(sData);
             }
         }
 

@@ -78,11 +78,11 @@ namespace SystemScripterDebugger
         /// back to the component through the ref argument. When no handler is set, the string is
         /// left unchanged.
         /// </summary>
-        public void ExecuteAsyncComplete(ref string a)
+        public void ExecuteAsyncComplete(ref string Result)
         {
             if (m_ExecuteAsyncCompleteDelegate != null)
             {
-                m_ExecuteAsyncCompleteDelegate(ref a);
+                m_ExecuteAsyncCompleteDelegate(ref Result);
                 return;
             }
         }
