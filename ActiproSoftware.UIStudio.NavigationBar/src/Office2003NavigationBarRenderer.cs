@@ -1505,9 +1505,8 @@ namespace ActiproSoftware.UIStudio.NavigationBar {
 		/// </returns>
 		public override bool ShouldSerializeResetAllPropertiesOnSystemColorChange() {
 
-			// Flag is always true
-			bool preventVariableCompilerWarning = true;
-			return !(this.ResetAllPropertiesOnSystemColorChange == preventVariableCompilerWarning);
+			// Flag defaults to true
+			return !this.ResetAllPropertiesOnSystemColorChange;
 		}
 	}
 }

@@ -112,10 +112,8 @@ namespace RedirectLib {
         }
 
         private void Init() {
-            IConnectionPoint pCP = null;
             Guid GUID = new Guid(0xd17100cf, 0x2371, 0x4f40, 0x94, 0xe6, 0x24, 0x7d, 0x45, 0x4c, 0xa2, 0x1e);
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref GUID, out pCP);
-            this.m_ConnectionPoint = pCP;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref GUID, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -127,9 +125,7 @@ namespace RedirectLib {
                 if (this.m_ConnectionPoint == null) {
                     this.Init();
                 }
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(helper, out cookie);
-                helper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                 this.m_aEventSinkHelpers.Add(helper);
             }
         }

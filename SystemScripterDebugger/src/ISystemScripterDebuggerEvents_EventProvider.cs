@@ -16,14 +16,12 @@ namespace SystemScripterDebugger {
         private IConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            IConnectionPoint pCP = null;
             // This is the interface id of the outgoing event interface that is requested from the
             // container.
             Guid GUID = new Guid (0x4dee75a6, 0xb429, 0x11d5, 0xb7, 0x6e, 0, 0xd0, 0xb7, 0x10, 0x70, 0x77);
             // The found connection point is used for every Advise and Unadvise call until the last
             // subscriber leaves.
-            m_ConnectionPointContainer.FindConnectionPoint(ref GUID, out pCP);
-            this.m_ConnectionPoint = pCP;
+            m_ConnectionPointContainer.FindConnectionPoint(ref GUID, out this.m_ConnectionPoint);
             // A new list is only ever created here, right after a connection point is obtained, so
             // the list never outlives its connection point.
             this.m_aEventSinkHelpers = new ArrayList();
@@ -42,12 +40,10 @@ namespace SystemScripterDebugger {
                         this.Init();
                     }
                     SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper helper = new  SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper();
-                    int cookie = 0;
                     // Each subscription gets its own sink and its own Advise cookie. The helper is
                     // stored only after Advise succeeds, so a failed Advise leaves no list entry
                     // holding an unset cookie.
-                    this.m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_BreakpointDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -107,9 +103,7 @@ namespace SystemScripterDebugger {
                         this.Init();
                     }
                     SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper helper = new SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper();
-                    int cookie = 0;
-                    this.m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_ErrorDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -155,9 +149,7 @@ namespace SystemScripterDebugger {
                         this.Init();
                     }
                     SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper helper = new SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper();
-                    int cookie = 0;
-                    this.m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_CloseDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -204,9 +196,7 @@ namespace SystemScripterDebugger {
                         this.Init();
                     }
                     SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper helper = new SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper();
-                    int cookie = 0;
-                    this.m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_OutputDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
@@ -253,9 +243,7 @@ namespace SystemScripterDebugger {
                         this.Init();
                     }
                     SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper helper = new SystemScripterDebugger.ISystemScripterDebuggerEvents_SinkHelper();
-                    int cookie = 0;
-                    this.m_ConnectionPoint.Advise(helper, out cookie);
-                    helper.m_dwCookie = cookie;
+                    this.m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
                     helper.m_ExecuteAsyncCompleteDelegate = value;
                     this.m_aEventSinkHelpers.Add(helper);
                 }
